@@ -54,6 +54,7 @@ public class CarDriver : MonoBehaviour {
 	{
 		moveCar ();
 		getHited ();
+		BGSound.Instance.CurentSpeed = speed;
 	
 	}
 

@@ -65,6 +65,9 @@ public class playarea : MonoBehaviour
     {
         
         PlayerPrefs.SetInt("GameOver", 1);
+        ParkingBarShow.SetActive(false);
+		IndexOfCheckPoints = 0;
+        Levels();
         SensivityNo = PlayerPrefs.GetInt("Sensivity");
 
         // On first run the first seven sensitivity bars are lit and 6 is saved as the default.
@@ -102,9 +105,6 @@ public class playarea : MonoBehaviour
 
 
 
-        ParkingBarShow.SetActive(false);
-		IndexOfCheckPoints = 0;
-        Levels();
 
 
 
