@@ -39,9 +39,10 @@ public abstract class Game
 	/// <summary>From the splash through the level select and the loading bar into the level.</summary>
 	protected static void ToLevel(int level)
 	{
+		Do("wait 0.2", "click splash play");
 		if (level > 1)
 			PlayerPrefs.SetInt("unlockLevel", level);
-		Do("wait 0.2", "click splash play", "click select_level Level" + level, "wait 10.2");
+		Do("click select_level Level" + level, "wait 10.2");
 	}
 
 	protected static void TakeCheckPoints(string truck, int level)
