@@ -68,7 +68,13 @@ public static class Player
 
 	static bool Touch(string[] w, GameObject go)
 	{
-		GameObject other = w[0] == "ground" || w[0] == "enter" || w[0] == "hit" ? Find(w[2]) : null;
+		GameObject other = null;
+		if (w[0] == "ground" || w[0] == "enter" || w[0] == "hit")
+		{
+			other = Find(w[2]);
+			if (other == null)
+				return false;
+		}
 		switch (w[0])
 		{
 			case "click":
@@ -88,14 +94,14 @@ public static class Player
 				return true;
 			case "ground":
 				foreach (WheelCollider wheel in go.GetComponentsInChildren<WheelCollider>())
-					wheel.ground = other?.GetComponent<Collider>();
-				return other != null;
+					wheel.ground = other.GetComponent<Collider>();
+				return true;
 			case "enter":
-				go.SendMessage("OnTriggerEnter", other?.GetComponent<Collider>());
-				return other != null;
+				go.SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
+				return true;
 			case "hit":
 				go.SendMessage("OnCollisionEnter", new Collision { gameObject = other, contacts = new[] { new ContactPoint { point = go.transform.position } } });
-				return other != null;
+				return true;
 		}
 		Console.WriteLine("Unknown command " + w[0]);
 		return false;
