@@ -62,7 +62,7 @@ namespace UnityEngine
 			}
 			// Coroutines started during this frame wait for the next one, as no time has passed for them.
 			Coroutine[] waiting = coroutines.ToArray();
-			foreach (MonoBehaviour b in Running(false))
+			foreach (MonoBehaviour b in Scripts())
 				if (Runs(b) && !b.started)
 				{
 					b.started = true;
@@ -81,9 +81,9 @@ namespace UnityEngine
 			Send("LateUpdate");
 		}
 
-		static MonoBehaviour[] Running(bool started)
+		static MonoBehaviour[] Scripts()
 		{
-			return objects.SelectMany(go => go.GetComponents<MonoBehaviour>()).Where(b => b.started || !started).ToArray();
+			return objects.SelectMany(go => go.GetComponents<MonoBehaviour>()).ToArray();
 		}
 
 		static bool Runs(MonoBehaviour b)
@@ -93,8 +93,8 @@ namespace UnityEngine
 
 		static void Send(string message)
 		{
-			foreach (MonoBehaviour b in Running(true))
-				if (Runs(b))
+			foreach (MonoBehaviour b in Scripts())
+				if (Runs(b) && b.started)
 					b.Send(message);
 		}
 
