@@ -74,6 +74,11 @@ public static class Player
 			other = Find(w[2]);
 			if (other == null)
 				return false;
+			if (!other.activeInHierarchy)
+			{
+				Console.WriteLine(w[2] + " is not active");
+				return false;
+			}
 		}
 		switch (w[0])
 		{

@@ -21,6 +21,7 @@ public static class Scenes
 		new GameObject("Add").AddComponent<GoogleMobileAdsDemoScript>();
 		GameObject go = new GameObject("splash");
 		Fill(go.AddComponent<splash>(), go.transform);
+		go.GetComponent<splash>().SplashAnim.Play();
 	}
 
 	static void SelectLevel()
