@@ -99,7 +99,7 @@ public class CarDriver : MonoBehaviour {
 					FrontLeftWheel.motorTorque=maxTroque;
 					FrontRightWheel.motorTorque=maxTroque;
 
-					rb.AddForce(transform.right * maxTroque);
+					rb.AddForce(transform.forward * maxTroque);
 
 
 			}
@@ -149,7 +149,7 @@ public class CarDriver : MonoBehaviour {
 					RearRightWheel.motorTorque=revMaxTroque*-1;
 					FrontLeftWheel.motorTorque=revMaxTroque*-1;
 					FrontRightWheel.motorTorque=revMaxTroque*-1;
-					rb.AddForce(transform.up * (revMaxTroque*-1));
+					rb.AddForce(transform.forward * (revMaxTroque*-1));
 				
 				}
 

@@ -34,7 +34,7 @@ public class GameOver : MonoBehaviour
 	int tTime;
 	private int scoreH;
 
-	private int pp;
+	public int pp;
 	
 	/// <summary>
 	/// One completion flag per display coroutine: index 0 is the stars, 1 the target time, 2 your

@@ -69,11 +69,13 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Each call creates and loads a new top banner before showing it, so the field always refers
-	/// to the newest one.
+	/// Each call destroys the last top banner, then creates and loads a new one before showing it,
+	/// so the field always refers to the newest one.
 	/// </summary>
 	public void showBT()
 	{
+		if (this.bannerViewTop != null)
+			this.bannerViewTop.Destroy ();
 		this.RequestBannertop ();
 		this.bannerViewTop.Show ();
 	}

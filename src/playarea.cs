@@ -690,9 +690,10 @@ public class playarea : MonoBehaviour
 	{
 		ClickSound();
 		// ParkingPlace was already moved forward by levelUpValueSet on success, so retry steps
-		// back one. On level 20 the value was never moved forward, so it is reloaded as it is.
+		// back one. When level 20 was played the value was never moved forward, so it is reloaded
+		// as it is.
 		int LL = PlayerPrefs.GetInt ("ParkingPlace");
-        if (LL < 20)
+        if (GetComponent<GameOver>().pp < 20)
         {
             LL = LL - 1;
             PlayerPrefs.SetInt("ParkingPlace", LL);

@@ -8,10 +8,11 @@ public class AdsTests : Game
 		string start = output.ToString();
 		Assert.Contains("Ads: banner YOUR_BANNER_AD_UNIT_ID created at Bottom, smart banner", start);
 		Assert.Equal(2, start.Split("HandleInterstitialLoaded event received.").Length - 1);
-		Do("click Add showBT", "click Add HideBT", "click Add HideBannerAds");
+		Do("click Add showBT", "click Add showBT", "click Add HideBT", "click Add HideBannerAds");
 		string banners = output.ToString().Substring(start.Length);
 		Assert.Contains("banner YOUR_BANNER_AD_UNIT_ID created at Top, smart banner\n", banners);
 		Assert.Contains("HandleAdLoaded event received.", banners);
+		Assert.Equal(1, banners.Split("banner YOUR_BANNER_AD_UNIT_ID destroyed").Length - 1);
 		Assert.Equal(2, banners.Split("banner YOUR_BANNER_AD_UNIT_ID hidden").Length - 1);
 		Do("click Add showI");
 		string shown = output.ToString().Substring(start.Length + banners.Length);

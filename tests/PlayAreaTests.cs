@@ -53,7 +53,8 @@ public class PlayAreaTests : Game
 		Assert.Equal(30, Wheel("RearLeftWheel").brakeTorque);
 		Do("release UI_Element", "click MainCamera GearClick", "press UI_Element");
 		Assert.Equal(300, Wheel("RearLeftWheel").motorTorque);
-		Assert.Equal(300, Driver(1).rb.force.x);
+		Assert.Equal(0, Driver(1).rb.force.x);
+		Assert.Equal(300, Driver(1).rb.force.z);
 		Do("release UI_Element", "click MainCamera GearClick", "press UI_Element");
 		Assert.Equal(2, Driver(1).reverse);
 		Assert.Equal(0, Wheel("RearLeftWheel").motorTorque);
@@ -217,8 +218,16 @@ public class PlayAreaTests : Game
 	}
 
 	[Fact]
-	public void LastLevelWinKeepsTheLevelAndRetryReplaysIt()
+	public void RetryReplaysTheLevelJustWonAndTheLastLevelKeepsItsPlace()
 	{
+		ToLevel(19);
+		TakeCheckPoints("Truck_3", 19);
+		Park("Truck_3", 19);
+		Assert.Equal(20, PlayerPrefs.GetInt("ParkingPlace"));
+		Do("click MainCamera RetryClick", "wait 0.02");
+		Assert.Equal(19, PlayerPrefs.GetInt("ParkingPlace"));
+		Assert.True(Play.UserTruck[2].activeSelf);
+		Do("click MainCamera home");
 		ToLevel(20);
 		TakeCheckPoints("Truck_4", 20);
 		Park("Truck_4", 20);
