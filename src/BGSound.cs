@@ -70,12 +70,12 @@ public class BGSound : MonoBehaviour
 	{
 		// liver turns on the per-step pitch update in FixedUpdate. CarEngineStop turns it off.
 		liver=true;
-		BusIdle.Play();;
+		BusIdle.Play();
 	}
 	public void CarEngineStop()
 	{
 		liver=false;
-		BusIdle.Stop();;
+		BusIdle.Stop();
 	}
 	public void CPPlay()
 	{

@@ -383,7 +383,7 @@ public class CarDriver : MonoBehaviour {
 			GetComponent<Rigidbody>().velocity=Vector3.zero;
 			ContactPoint point = other.contacts[0];
 			Vector3 pos = point.point;
-			var instant=Instantiate(Resources.Load("Collide"), pos, Quaternion.identity);
+			Instantiate(Resources.Load("Collide"), pos, Quaternion.identity);
 			GameObject go=GameObject.Find("MainCamera");
 			playarea pa=go.GetComponent<playarea>();
 			pa.GameOver();
@@ -423,62 +423,62 @@ public class CarDriver : MonoBehaviour {
 			lls2.maximumSteeringAngle=252;
 			lowspeedSteer=27;
 			tiltangle =45;
-		}else  if (PlayerPrefs.GetInt ("Sensivity") ==(int)1) {
+		}else  if (PlayerPrefs.GetInt ("Sensivity") ==1) {
 			GameObject l = GameObject.Find ("MainCamera");
 			SteeringWheel lls2=l.GetComponent<SteeringWheel>();
 			lls2.maximumSteeringAngle=255;
 			lowspeedSteer=29;
 			tiltangle =45;
 		}
-		else  if (PlayerPrefs.GetInt ("Sensivity") == (int)2) {
+		else  if (PlayerPrefs.GetInt ("Sensivity") == 2) {
 			GameObject l = GameObject.Find ("MainCamera");
 			SteeringWheel lls2=l.GetComponent<SteeringWheel>();
 			lls2.maximumSteeringAngle=258;
 			lowspeedSteer=31;
 			tiltangle =46;
 		}
-		else  if (PlayerPrefs.GetInt ("Sensivity") == (int)3) {
+		else  if (PlayerPrefs.GetInt ("Sensivity") == 3) {
 			GameObject l = GameObject.Find ("MainCamera");
 			SteeringWheel lls2=l.GetComponent<SteeringWheel>();
 			lls2.maximumSteeringAngle=260;
 			lowspeedSteer=33;
 			tiltangle =47;
 		}
-		else  if (PlayerPrefs.GetInt ("Sensivity") == (int)4) {
+		else  if (PlayerPrefs.GetInt ("Sensivity") == 4) {
 			GameObject l = GameObject.Find ("MainCamera");
 			SteeringWheel lls2=l.GetComponent<SteeringWheel>();
 			lls2.maximumSteeringAngle=263;
 			lowspeedSteer=35;
 			tiltangle =48;
-		}else  if (PlayerPrefs.GetInt ("Sensivity") ==(int)5) {
+		}else  if (PlayerPrefs.GetInt ("Sensivity") ==5) {
 			GameObject l = GameObject.Find ("MainCamera");
 			SteeringWheel lls2=l.GetComponent<SteeringWheel>();
 			lls2.maximumSteeringAngle=265;
 			lowspeedSteer=36;
 			tiltangle =48;
 		}
-		else  if (PlayerPrefs.GetInt ("Sensivity") == (int)6) {
+		else  if (PlayerPrefs.GetInt ("Sensivity") == 6) {
 			GameObject l = GameObject.Find ("MainCamera");
 			SteeringWheel lls2=l.GetComponent<SteeringWheel>();
 			lls2.maximumSteeringAngle=268;
 			lowspeedSteer=38;
 			tiltangle =49;
 		}
-		else  if (PlayerPrefs.GetInt ("Sensivity") == (int)7) {
+		else  if (PlayerPrefs.GetInt ("Sensivity") == 7) {
 			GameObject l = GameObject.Find ("MainCamera");
 			SteeringWheel lls2=l.GetComponent<SteeringWheel>();
 			lls2.maximumSteeringAngle=270;
 			lowspeedSteer=40;
 			tiltangle =50;
 		}
-		else  if (PlayerPrefs.GetInt ("Sensivity") == (int)8) {
+		else  if (PlayerPrefs.GetInt ("Sensivity") == 8) {
 			GameObject l = GameObject.Find ("MainCamera");
 			SteeringWheel lls2=l.GetComponent<SteeringWheel>();
 			lls2.maximumSteeringAngle=275;
 			lowspeedSteer=42;
 			tiltangle =53;
 		}
-		else  if (PlayerPrefs.GetInt ("Sensivity") == (int)9) {
+		else  if (PlayerPrefs.GetInt ("Sensivity") == 9) {
 			GameObject l = GameObject.Find ("MainCamera");
 			SteeringWheel lls2=l.GetComponent<SteeringWheel>();
 			lls2.maximumSteeringAngle=280;

@@ -503,8 +503,8 @@ public class playarea : MonoBehaviour
     {
         // TimeS counts whole seconds. For example, 125 shows as "02:05".
         int minutes = TimeS / 60;
-        int seconds = (int)(TimeS % 60);
-        Timer.text = minutes.ToString("00") + ":" + (seconds).ToString("00");
+        int seconds = TimeS % 60;
+        Timer.text = minutes.ToString("00") + ":" + seconds.ToString("00");
 
         // Park is a one-shot flag set elsewhere. It is cleared at once so PTimer is started only
         // once for each trigger.
@@ -625,7 +625,7 @@ public class playarea : MonoBehaviour
 		// This counts up to the target as a display animation. With a target of 213 it shows
 		// minutes 00 to 02, then 03:00 to 03:33.
 		int minutes = targetTime / 60;
-		int seconds = (int)(targetTime % 60);
+		int seconds = targetTime % 60;
 
 		for(int i = 0;i<minutes ;i++)
 		{
