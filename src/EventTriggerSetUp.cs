@@ -12,7 +12,6 @@ public class EventTriggerSetUp : MonoBehaviour {
 		public Graphic UI_Element2;
 	public Graphic UI_Element3;
 	public GameObject go;
-	[SerializeField]
 
 	public void StartMethod () {
 		// Truck index 0..3 maps to the objects Truck_1..Truck_4. Any other index leaves go

@@ -1,6 +1,5 @@
 // Stands in for the Unity engine's sound, animation, camera, canvas and layout parts. Nothing is
 // heard or drawn: each holds the state that the scripts give it.
-using System;
 
 namespace UnityEngine
 {
@@ -39,11 +38,6 @@ namespace UnityEngine
 	}
 
 	public class Texture : Object
-	{
-	}
-
-	[AttributeUsage(AttributeTargets.All)]
-	public class SerializeField : Attribute
 	{
 	}
 }
