@@ -418,70 +418,70 @@ public class CarDriver : MonoBehaviour {
 		// Sensivity 0..9 sets the steering wheel limit, the low-speed angle and the tilt gain
 		// together. Any other value leaves them as they are.
 		if (PlayerPrefs.GetInt ("Sensivity") == 0) {
-			GameObject l = GameObject.Find ("MainCamera");
-			SteeringWheel lls2=l.GetComponent<SteeringWheel>();
-			lls2.maximumSteeringAngle=252;
+			GameObject go = GameObject.Find ("MainCamera");
+			SteeringWheel wheel=go.GetComponent<SteeringWheel>();
+			wheel.maximumSteeringAngle=252;
 			lowspeedSteer=27;
 			tiltangle =45;
 		}else  if (PlayerPrefs.GetInt ("Sensivity") ==1) {
-			GameObject l = GameObject.Find ("MainCamera");
-			SteeringWheel lls2=l.GetComponent<SteeringWheel>();
-			lls2.maximumSteeringAngle=255;
+			GameObject go = GameObject.Find ("MainCamera");
+			SteeringWheel wheel=go.GetComponent<SteeringWheel>();
+			wheel.maximumSteeringAngle=255;
 			lowspeedSteer=29;
 			tiltangle =45;
 		}
 		else  if (PlayerPrefs.GetInt ("Sensivity") == 2) {
-			GameObject l = GameObject.Find ("MainCamera");
-			SteeringWheel lls2=l.GetComponent<SteeringWheel>();
-			lls2.maximumSteeringAngle=258;
+			GameObject go = GameObject.Find ("MainCamera");
+			SteeringWheel wheel=go.GetComponent<SteeringWheel>();
+			wheel.maximumSteeringAngle=258;
 			lowspeedSteer=31;
 			tiltangle =46;
 		}
 		else  if (PlayerPrefs.GetInt ("Sensivity") == 3) {
-			GameObject l = GameObject.Find ("MainCamera");
-			SteeringWheel lls2=l.GetComponent<SteeringWheel>();
-			lls2.maximumSteeringAngle=260;
+			GameObject go = GameObject.Find ("MainCamera");
+			SteeringWheel wheel=go.GetComponent<SteeringWheel>();
+			wheel.maximumSteeringAngle=260;
 			lowspeedSteer=33;
 			tiltangle =47;
 		}
 		else  if (PlayerPrefs.GetInt ("Sensivity") == 4) {
-			GameObject l = GameObject.Find ("MainCamera");
-			SteeringWheel lls2=l.GetComponent<SteeringWheel>();
-			lls2.maximumSteeringAngle=263;
+			GameObject go = GameObject.Find ("MainCamera");
+			SteeringWheel wheel=go.GetComponent<SteeringWheel>();
+			wheel.maximumSteeringAngle=263;
 			lowspeedSteer=35;
 			tiltangle =48;
 		}else  if (PlayerPrefs.GetInt ("Sensivity") ==5) {
-			GameObject l = GameObject.Find ("MainCamera");
-			SteeringWheel lls2=l.GetComponent<SteeringWheel>();
-			lls2.maximumSteeringAngle=265;
+			GameObject go = GameObject.Find ("MainCamera");
+			SteeringWheel wheel=go.GetComponent<SteeringWheel>();
+			wheel.maximumSteeringAngle=265;
 			lowspeedSteer=36;
 			tiltangle =48;
 		}
 		else  if (PlayerPrefs.GetInt ("Sensivity") == 6) {
-			GameObject l = GameObject.Find ("MainCamera");
-			SteeringWheel lls2=l.GetComponent<SteeringWheel>();
-			lls2.maximumSteeringAngle=268;
+			GameObject go = GameObject.Find ("MainCamera");
+			SteeringWheel wheel=go.GetComponent<SteeringWheel>();
+			wheel.maximumSteeringAngle=268;
 			lowspeedSteer=38;
 			tiltangle =49;
 		}
 		else  if (PlayerPrefs.GetInt ("Sensivity") == 7) {
-			GameObject l = GameObject.Find ("MainCamera");
-			SteeringWheel lls2=l.GetComponent<SteeringWheel>();
-			lls2.maximumSteeringAngle=270;
+			GameObject go = GameObject.Find ("MainCamera");
+			SteeringWheel wheel=go.GetComponent<SteeringWheel>();
+			wheel.maximumSteeringAngle=270;
 			lowspeedSteer=40;
 			tiltangle =50;
 		}
 		else  if (PlayerPrefs.GetInt ("Sensivity") == 8) {
-			GameObject l = GameObject.Find ("MainCamera");
-			SteeringWheel lls2=l.GetComponent<SteeringWheel>();
-			lls2.maximumSteeringAngle=275;
+			GameObject go = GameObject.Find ("MainCamera");
+			SteeringWheel wheel=go.GetComponent<SteeringWheel>();
+			wheel.maximumSteeringAngle=275;
 			lowspeedSteer=42;
 			tiltangle =53;
 		}
 		else  if (PlayerPrefs.GetInt ("Sensivity") == 9) {
-			GameObject l = GameObject.Find ("MainCamera");
-			SteeringWheel lls2=l.GetComponent<SteeringWheel>();
-			lls2.maximumSteeringAngle=280;
+			GameObject go = GameObject.Find ("MainCamera");
+			SteeringWheel wheel=go.GetComponent<SteeringWheel>();
+			wheel.maximumSteeringAngle=280;
 			lowspeedSteer=44;
 			tiltangle =55;
 		}

@@ -3,8 +3,8 @@
  * because it reads the level index and the target time that gameover and the animations rely on.
  * gameover then takes the run time and updates the per-level best time, high score and star
  * records in PlayerPrefs. After 1.5 s, LevelComplete shows an interstitial and starts five display
- * coroutines. Each coroutine sets its own gb flag when it finishes, and Update waits for all five
- * before it stops CarCamera and freezes time.
+ * coroutines. Each coroutine sets its own animationDone flag when it finishes, and Update waits for
+ * all five before it stops CarCamera and freezes time.
  */
 using UnityEngine;
 using System.Collections;
@@ -34,35 +34,35 @@ public class GameOver : MonoBehaviour
 	int tTime;
 	private int scoreH;
 
-	public int pp;
+	public int playedLevel;
 	
 	/// <summary>
 	/// One completion flag per display coroutine: index 0 is the stars, 1 the target time, 2 your
 	/// time, 3 the best time and 4 the score.
 	/// </summary>
-	private bool[] gb = new bool[5];
+	private bool[] animationDone = new bool[5];
 
 	public void StartMethod(){
 
-		pp = PlayerPrefs.GetInt("ParkingPlace");
+		playedLevel = PlayerPrefs.GetInt("ParkingPlace");
 
-		GameObject foo = GameObject.Find ("MainCamera");
-		playarea pa = foo.GetComponent<playarea>();
+		GameObject go = GameObject.Find ("MainCamera");
+		playarea pa = go.GetComponent<playarea>();
 		this.tTime = pa.targetTime;
 
 		// Both the star thresholds and the score derive from this value; for example, a targetTime
 		// of 70 gives 120.
 		this.starscore = pa.targetTime + 50;
 		levelcompleted.enabled = false;
-		gb[0] = false;
-		gb[1] = false;
-		gb[2] = false;
-		gb[3] = false;
-		gb[4] = false;
+		animationDone[0] = false;
+		animationDone[1] = false;
+		animationDone[2] = false;
+		animationDone[3] = false;
+		animationDone[4] = false;
 	}
 
 	void Update () {
-		if( gb[0]&&gb[1]&&gb[2]&&gb[3]&&gb[4] ){
+		if( animationDone[0]&&animationDone[1]&&animationDone[2]&&animationDone[3]&&animationDone[4] ){
 			GetComponent<CarCamera>().enabled = false;
 			Time.timeScale = 0;
 		}
@@ -70,8 +70,8 @@ public class GameOver : MonoBehaviour
 
 	public void gameover() {
 
-		GameObject foo = GameObject.Find ("MainCamera");
-		playarea pa = foo.GetComponent<playarea>();
+		GameObject go = GameObject.Find ("MainCamera");
+		playarea pa = go.GetComponent<playarea>();
 		this.scoresecond = pa.TimeS;
 		
 		int min = scoresecond/60;
@@ -79,7 +79,7 @@ public class GameOver : MonoBehaviour
 		
 		YourTime.text = min.ToString("00")+":"+sec.ToString("00");
 
-		string stp = ""+pp;
+		string stp = ""+playedLevel;
 		
 		int bestTime = PlayerPrefs.GetInt("BestTime" + stp);
 		
@@ -114,18 +114,18 @@ public class GameOver : MonoBehaviour
 			}
 		}
 
-		// With starscore 120, fk is 60 and fl is 30: a run of 60 s or less earns three stars, up
-		// to 90 s earns two, and anything slower earns one. StarScore keeps the level's best
-		// result, while Stars holds this run's count for StarImages.
-		int fk = starscore/2;
-		int fl = fk/2;
+		// With starscore 120, threeStarTime is 60 and twoStarExtra is 30: a run of 60 s or less
+		// earns three stars, up to 90 s earns two, and anything slower earns one. StarScore keeps
+		// the level's best result, while Stars holds this run's count for StarImages.
+		int threeStarTime = starscore/2;
+		int twoStarExtra = threeStarTime/2;
 
-		if(scoresecond <= fk){
+		if(scoresecond <= threeStarTime){
 			if(PlayerPrefs.GetInt("StarScore" + stp)< 3){
 				PlayerPrefs.SetInt("StarScore" + stp,3);
 			}
 			PlayerPrefs.SetInt ("Stars",3);
-		}else if (scoresecond <= fk+fl){
+		}else if (scoresecond <= threeStarTime+twoStarExtra){
 			if(PlayerPrefs.GetInt("StarScore" + stp)< 2){
 				PlayerPrefs.SetInt("StarScore" + stp,2);
 			}
@@ -173,8 +173,8 @@ public class GameOver : MonoBehaviour
 			int v1 = PlayerPrefs.GetInt ("soundImage");
 			
 			if(v1 != 1) {
-				GameObject foo = GameObject.Find ("forSound");
-				BGSound sn = foo.GetComponent<BGSound> ();
+				GameObject go = GameObject.Find ("forSound");
+				BGSound sn = go.GetComponent<BGSound> ();
 				sn.StarSoundPlay ();
 			}
 			
@@ -183,7 +183,7 @@ public class GameOver : MonoBehaviour
 		}
 		
 		yield return new WaitForSeconds(2.0f);
-		gb[0] = true;
+		animationDone[0] = true;
 		StopCoroutine("StarImages");
 	}
 	
@@ -202,7 +202,7 @@ public class GameOver : MonoBehaviour
 			yield return new WaitForSeconds(0.01f);
 			TargetTime.text = minutes.ToString("00")+":" + b.ToString("00");
 		}
-		gb[1] = true;
+		animationDone[1] = true;
 		StopCoroutine("TargetTimer");
 	}
 
@@ -220,14 +220,14 @@ public class GameOver : MonoBehaviour
 			yield return new WaitForSeconds(0.01f);
 			YourTime.text = minutes.ToString("00")+":" + b.ToString("00");
 		}
-		gb[2] = true;
+		animationDone[2] = true;
 		StopCoroutine("YourTimer");
 	}
 
 	//***best time***
 		IEnumerator BestTimer(){
 		
-			string stp = ""+pp;
+			string stp = ""+playedLevel;
 			
 			int bestTime = PlayerPrefs.GetInt("BestTime" + stp);
 			
@@ -243,7 +243,7 @@ public class GameOver : MonoBehaviour
 			BestTime.text = minutes.ToString("00")+":" + b.ToString("00");
 		}
 		
-		gb[3] = true;
+		animationDone[3] = true;
 		StopCoroutine("BestTimer");
 	}
 
@@ -257,7 +257,7 @@ public class GameOver : MonoBehaviour
 		}
 		
 			HighScore.text = scoreH.ToString();
-		gb[4] = true;
+		animationDone[4] = true;
 		StopCoroutine("ScoreTimer");
 	}
 	

@@ -57,7 +57,7 @@ public class playarea : MonoBehaviour
      public Image ParkingBar;
      public 	GameObject ParkingBarShow;
      public 	bool Park;
-    private float health;
+    private float parkingProgress;
 
 
 
@@ -136,8 +136,8 @@ public class playarea : MonoBehaviour
         // start to restore the icons and playback.
         if (PlayerPrefs.GetInt("sound1") == 0)
         {
-            GameObject foo = GameObject.Find("forSound");
-            BGSound sn = foo.GetComponent<BGSound>();
+            GameObject go = GameObject.Find("forSound");
+            BGSound sn = go.GetComponent<BGSound>();
             sn.bgStop();
             sn.playAreaStop();
             music_on.enabled = false;
@@ -149,8 +149,8 @@ public class playarea : MonoBehaviour
         }
         else
         {
-            GameObject foo = GameObject.Find("forSound");
-            BGSound sn1 = foo.GetComponent<BGSound>();
+            GameObject go = GameObject.Find("forSound");
+            BGSound sn1 = go.GetComponent<BGSound>();
             sn1.bgStop();
             sn1.playAreaPlay();
             music_on.enabled = true;
@@ -166,8 +166,8 @@ public class playarea : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("soundImage") != 1)
         {
-            GameObject foo = GameObject.Find("forSound");
-            BGSound sn1 = foo.GetComponent<BGSound>();
+            GameObject go = GameObject.Find("forSound");
+            BGSound sn1 = go.GetComponent<BGSound>();
             sn1.bgStop();
             sn1.playAreaPlay();
             music_on.enabled = true;
@@ -177,8 +177,8 @@ public class playarea : MonoBehaviour
         }
         else
         {
-            GameObject foo = GameObject.Find("forSound");
-            BGSound sn = foo.GetComponent<BGSound>();
+            GameObject go = GameObject.Find("forSound");
+            BGSound sn = go.GetComponent<BGSound>();
             sn.bgStop();
             sn.playAreaStop();
             music_on.enabled = false;
@@ -196,8 +196,8 @@ public class playarea : MonoBehaviour
         // silences button clicks.
         if (PlayerPrefs.GetInt("sound2") == 0)
         {
-            GameObject foo = GameObject.Find("forSound");
-            BGSound sn = foo.GetComponent<BGSound>();
+            GameObject go = GameObject.Find("forSound");
+            BGSound sn = go.GetComponent<BGSound>();
             sn.CarEngineStop();
             sound_on.enabled = false;
             sound_off.enabled = true;
@@ -208,8 +208,8 @@ public class playarea : MonoBehaviour
         }
         else
         {
-            GameObject foo = GameObject.Find("forSound");
-            BGSound sn1 = foo.GetComponent<BGSound>();
+            GameObject go = GameObject.Find("forSound");
+            BGSound sn1 = go.GetComponent<BGSound>();
             sn1.CarEnginePlay();
             sound_on.enabled = true;
             sound_off.enabled = false;
@@ -224,8 +224,8 @@ public class playarea : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("soundImage1") != 1)
         {
-            GameObject foo = GameObject.Find("forSound");
-            BGSound sn1 = foo.GetComponent<BGSound>();
+            GameObject go = GameObject.Find("forSound");
+            BGSound sn1 = go.GetComponent<BGSound>();
             sn1.CarEnginePlay();
             sound_on.enabled = true;
             sound_off.enabled = false;
@@ -234,8 +234,8 @@ public class playarea : MonoBehaviour
         }
         else
         {
-            GameObject foo = GameObject.Find("forSound");
-            BGSound sn = foo.GetComponent<BGSound>();
+            GameObject go = GameObject.Find("forSound");
+            BGSound sn = go.GetComponent<BGSound>();
             sn.CarEngineStop();
             sound_on.enabled = false;
             sound_off.enabled = true;
@@ -249,8 +249,8 @@ public class playarea : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("sound2") != 1)
         {
-            GameObject foo = GameObject.Find("forSound");
-            BGSound sn = foo.GetComponent<BGSound>();
+            GameObject go = GameObject.Find("forSound");
+            BGSound sn = go.GetComponent<BGSound>();
 
             sn.BTEffect();
         }
@@ -428,8 +428,8 @@ public class playarea : MonoBehaviour
         UserTruck[PlayerPrefs.GetInt("UserTruck")].transform.position = TruckPos[PlayerPrefs.GetInt("ParkingPlace") - 1];
         UserTruck[PlayerPrefs.GetInt("UserTruck")].transform.rotation = Quaternion.Euler(TruckRot[PlayerPrefs.GetInt("ParkingPlace") - 1]);
 
-        GameObject foo = GameObject.Find("forSound");
-        BGSound sn = foo.GetComponent<BGSound>();
+        GameObject go = GameObject.Find("forSound");
+        BGSound sn = go.GetComponent<BGSound>();
         sn.MAXSPEED = UserTruck[PlayerPrefs.GetInt("UserTruck")].GetComponent<CarDriver>().topSpeed;
 
     }
@@ -511,8 +511,8 @@ public class playarea : MonoBehaviour
         if (Park)
         {
             ParkingBarShow.SetActive(true);
-            health = 0;
-            ParkingBar.fillAmount = health / 100f;
+            parkingProgress = 0;
+            ParkingBar.fillAmount = parkingProgress / 100f;
             StartCoroutine("PTimer");
             Park = false;
         }
@@ -525,14 +525,14 @@ public class playarea : MonoBehaviour
             // The bar gains 1 every 0.02 s, so a fill from 0 to 100 takes about 2 seconds. The
             // WaitForSeconds delay stops while timescale is 0.
             yield return new WaitForSeconds(0.02f);
-            health = health +1;
-            ParkingBar.fillAmount = health / 100f;
-            // health only moves in whole steps of 1, so fillAmount becomes exactly 1 at 100, and
-            // this exact compare works.
+            parkingProgress = parkingProgress +1;
+            ParkingBar.fillAmount = parkingProgress / 100f;
+            // parkingProgress only moves in whole steps of 1, so fillAmount becomes exactly 1 at
+            // 100, and this exact compare works.
             if (ParkingBar.fillAmount == 1)
             {
-                GameObject foo = GameObject.Find("forSound");
-                BGSound sn = foo.GetComponent<BGSound>();
+                GameObject go = GameObject.Find("forSound");
+                BGSound sn = go.GetComponent<BGSound>();
                 sn.bgStop();
                 sn.playAreaStop();
                 sn.CarEngineStop();
@@ -561,8 +561,8 @@ public class playarea : MonoBehaviour
 		
 	IEnumerator GameOverLevel()
 	{
-        GameObject foo = GameObject.Find("forSound");
-        BGSound sn = foo.GetComponent<BGSound>();
+        GameObject go = GameObject.Find("forSound");
+        BGSound sn = go.GetComponent<BGSound>();
         sn.bgStop();
         sn.playAreaStop();
         sn.CarEngineStop();
@@ -588,8 +588,8 @@ public class playarea : MonoBehaviour
 
 	public void GameOver()
 	{
-        GameObject foo = GameObject.Find("forSound");
-        BGSound sn = foo.GetComponent<BGSound>();
+        GameObject go = GameObject.Find("forSound");
+        BGSound sn = go.GetComponent<BGSound>();
         sn.bgStop();
         sn.playAreaStop();
         sn.CarEngineStop();
@@ -692,11 +692,11 @@ public class playarea : MonoBehaviour
 		// ParkingPlace was already moved forward by levelUpValueSet on success, so retry steps
 		// back one. When level 20 was played the value was never moved forward, so it is reloaded
 		// as it is.
-		int LL = PlayerPrefs.GetInt ("ParkingPlace");
-        if (GetComponent<GameOver>().pp < 20)
+		int level = PlayerPrefs.GetInt ("ParkingPlace");
+        if (GetComponent<GameOver>().playedLevel < 20)
         {
-            LL = LL - 1;
-            PlayerPrefs.SetInt("ParkingPlace", LL);
+            level = level - 1;
+            PlayerPrefs.SetInt("ParkingPlace", level);
             Application.LoadLevel("PlayArea");
         }
         else

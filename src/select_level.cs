@@ -15,7 +15,7 @@ public class select_level : MonoBehaviour
     public Animation Panel2;
     public Button Left;
     public Button Right;
-    private int PLR;
+    private int shownPanel;
     public Text[] HighScore;
 
     private void Start()
@@ -379,23 +379,23 @@ public class select_level : MonoBehaviour
     }
 
     /// <summary>
-    /// PLR tracks which of the two panels is shown (0 or 1). Either button flips it and plays the
-    /// matching slide animations.
+    /// shownPanel tracks which of the two panels is shown (0 or 1). Either button flips it and plays
+    /// the matching slide animations.
     /// </summary>
     public void next1()
     {
         ClickSound();
-        if (PLR == 0)
+        if (shownPanel == 0)
         {
             Panel1.Play("Panel1Left");
             Panel2.Play("Panel2Left");
-            PLR = 1;
+            shownPanel = 1;
         }
         else
         {
             Panel1.Play("Panel1Right");
             Panel2.Play("Panel2Right");
-            PLR = 0;
+            shownPanel = 0;
         }
 
         StartCoroutine("DisableButton");
@@ -404,17 +404,17 @@ public class select_level : MonoBehaviour
     public void previous1()
     {
         ClickSound();
-        if (PLR == 1)
+        if (shownPanel == 1)
         {
             Panel2.Play("Panel2Right");
             Panel1.Play("Panel1Right");
-            PLR = 0;
+            shownPanel = 0;
         }
         else
         {
             Panel2.Play("Panel2Left");
             Panel1.Play("Panel1Left");
-            PLR = 1;
+            shownPanel = 1;
         }
         StartCoroutine("DisableButton");
     }
